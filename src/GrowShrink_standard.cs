@@ -1,0 +1,57 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class GrowShrink_standard : MonoBehaviour
+{
+    public GameObject explosionPrefab;
+    
+    private Renderer rend;
+    
+    public GrowShrink_standard()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        rend = GetComponent<Renderer>();
+        // Stays hidden until the player enters; OnTriggerEnter turns the renderer back on.
+        rend.enabled = false;
+    }
+    
+    public virtual void OnTriggerEnter(Collider player)
+    {
+        bool flag = player.tag == "Player";
+        if (flag && !rend.enabled)
+        {
+            rend.enabled = true;
+        }
+        Vector3 vector = transform.position;
+        GetComponent<Animation>().Play("Take 001");
+        GameObject explosion = (GameObject)Instantiate(explosionPrefab, vector, Quaternion.identity);
+        // The explosion clone is removed after 4 seconds so repeated entries don't pile up
+        // effects.
+        Destroy(explosion, 4f);
+    }
+    
+    /// <summary>
+    /// Unity runs this as a coroutine. The 0.5 s wait lets Take 002 play before the renderer is
+    /// hidden.
+    /// </summary>
+    public virtual IEnumerator OnTriggerExit(Collider player)
+    {
+        bool flag = true;
+        bool flag2 = player.tag == "Player";
+        if (flag2 && rend.enabled == flag)
+        {
+            GetComponent<Animation>().Play("Take 002");
+        }
+        yield return new WaitForSeconds(0.5f);
+        rend.enabled = false;
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
