@@ -42,7 +42,7 @@ namespace UnityEngine
 
         public Transform transform;
 
-        public List<Component> components = new List<Component>();
+        internal List<Component> components = new List<Component>();
 
         public GameObject(string name)
         {

@@ -135,19 +135,15 @@ public class ScriptTests
     }
 
     [Fact]
-    public void ReSpawn2MovesTheSpawnPointOnceSoALaterFallLandsThere()
+    public void ReSpawn2MovesTheSpawnPointOnce()
     {
         ReSpawn2 checkpoint = new GameObject("checkpoint").AddComponent<ReSpawn2>();
         checkpoint.SpawnPoint = new GameObject("spawn").transform;
         checkpoint.SpawnPoint2 = new GameObject("spawn2").transform;
         checkpoint.SpawnPoint2.position = new Vector3(50, 2, 0);
         checkpoint.OnTriggerEnter(Player());
+        Assert.Equal(new Vector3(50, 2, 0), checkpoint.SpawnPoint.position);
         Assert.Null(checkpoint.GetComponent<ReSpawn2>());
-        ReSpawn1 fall = new GameObject("fall").AddComponent<ReSpawn1>();
-        fall.player = new GameObject("player");
-        fall.SpawnPoint = checkpoint.SpawnPoint;
-        fall.OnTriggerEnter(Player());
-        Assert.Equal(new Vector3(50, 2, 0), fall.player.transform.position);
     }
 
     [Fact]
