@@ -23,6 +23,10 @@ public class GrowShrink_standard : MonoBehaviour
     public virtual void OnTriggerEnter(Collider player)
     {
         bool flag = player.tag == "Player";
+        if (!flag)
+        {
+            return;
+        }
         if (flag && !rend.enabled)
         {
             rend.enabled = true;
@@ -43,6 +47,10 @@ public class GrowShrink_standard : MonoBehaviour
     {
         bool flag = true;
         bool flag2 = player.tag == "Player";
+        if (!flag2)
+        {
+            yield break;
+        }
         if (flag2 && rend.enabled == flag)
         {
             GetComponent<Animation>().Play("Take 002");

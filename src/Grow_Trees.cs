@@ -23,6 +23,10 @@ public class Grow_Trees : MonoBehaviour
     public virtual IEnumerator OnTriggerEnter(Collider player)
     {
         bool flag = player.tag == "Player";
+        if (!flag)
+        {
+            yield break;
+        }
         if (flag && !rend.enabled)
         {
             rend.enabled = true;

@@ -63,6 +63,10 @@ public class ScriptTests
         string entry = Capture(() => prop.OnTriggerEnter(Player()));
         Assert.True(renderer.enabled);
         Assert.Equal("Play Take 001 on prop\nInstantiate explosion(Clone) at (4, 0, 0)\nDestroy explosion(Clone) GameObject after 4 s\n", entry);
+        Collider ball = new GameObject("ball").AddComponent<Collider>();
+        IEnumerator ballExit = prop.OnTriggerExit(ball);
+        Assert.Equal("", Capture(() => { prop.OnTriggerEnter(ball); while (ballExit.MoveNext()) { } }));
+        Assert.True(renderer.enabled);
         IEnumerator exit = prop.OnTriggerExit(Player());
         Assert.Equal("Play Take 002 on prop\n", Capture(() => exit.MoveNext()));
         Assert.Equal(0.5f, ((WaitForSeconds)exit.Current).seconds);
@@ -89,6 +93,7 @@ public class ScriptTests
         tree.explosionPrefab = new GameObject("leaves");
         tree.Start();
         Assert.False(tree.GetComponent<Renderer>().enabled);
+        Assert.Equal("", Capture(() => tree.OnTriggerEnter(new GameObject("ball").AddComponent<Collider>()).MoveNext()));
         IEnumerator entry = tree.OnTriggerEnter(Player());
         Assert.Equal("Play Take 001 on tree\n", Capture(() => entry.MoveNext()));
         Assert.True(tree.GetComponent<Renderer>().enabled);
