@@ -22,12 +22,11 @@ public class GrowShrink_standard : MonoBehaviour
     
     public virtual void OnTriggerEnter(Collider player)
     {
-        bool flag = player.tag == "Player";
-        if (!flag)
+        if (player.tag != "Player")
         {
             return;
         }
-        if (flag && !rend.enabled)
+        if (!rend.enabled)
         {
             rend.enabled = true;
         }
@@ -45,13 +44,11 @@ public class GrowShrink_standard : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerExit(Collider player)
     {
-        bool flag = true;
-        bool flag2 = player.tag == "Player";
-        if (!flag2)
+        if (player.tag != "Player")
         {
             yield break;
         }
-        if (flag2 && rend.enabled == flag)
+        if (rend.enabled)
         {
             GetComponent<Animation>().Play("Take 002");
         }

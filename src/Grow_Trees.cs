@@ -22,12 +22,11 @@ public class Grow_Trees : MonoBehaviour
     
     public virtual IEnumerator OnTriggerEnter(Collider player)
     {
-        bool flag = player.tag == "Player";
-        if (!flag)
+        if (player.tag != "Player")
         {
             yield break;
         }
-        if (flag && !rend.enabled)
+        if (!rend.enabled)
         {
             rend.enabled = true;
         }
