@@ -30,9 +30,8 @@ public class GrowShrink_standard : MonoBehaviour
         {
             rend.enabled = true;
         }
-        Vector3 vector = transform.position;
         GetComponent<Animation>().Play("Take 001");
-        GameObject explosion = (GameObject)Instantiate(explosionPrefab, vector, Quaternion.identity);
+        GameObject explosion = (GameObject)Instantiate(explosionPrefab, transform.position, Quaternion.identity);
         // The explosion clone is removed after 4 seconds so repeated entries don't pile up
         // effects.
         Destroy(explosion, 4f);

@@ -34,9 +34,9 @@ public class Grow_Trees : MonoBehaviour
         // Leaves spawn 2.2 s after Take 001 starts, 7 units above the pivot. For example, a pivot
         // at y 0 gives y 7.
         yield return new WaitForSeconds(2.2f);
-        Vector3 vector = transform.position;
-        vector.y = vector.y + 7;
-        GameObject leavesFalling = (GameObject)Instantiate(explosionPrefab, vector, Quaternion.identity);
+        Vector3 position = transform.position;
+        position.y = position.y + 7;
+        Instantiate(explosionPrefab, position, Quaternion.identity);
         // Removes only this script, so the tree stays visible and the growth and leaves never
         // replay.
         Destroy(this);
