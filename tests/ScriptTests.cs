@@ -64,8 +64,7 @@ public class ScriptTests
         Assert.True(renderer.enabled);
         Assert.Equal("Play Take 001 on prop\nInstantiate explosion(Clone) at (4, 0, 0)\nDestroy explosion(Clone) GameObject after 4 s\n", entry);
         Collider ball = new GameObject("ball").AddComponent<Collider>();
-        IEnumerator ballExit = prop.OnTriggerExit(ball);
-        Assert.Equal("", Capture(() => { prop.OnTriggerEnter(ball); while (ballExit.MoveNext()) { } }));
+        Assert.Equal("", Capture(() => { prop.OnTriggerEnter(ball); prop.OnTriggerExit(ball).MoveNext(); }));
         Assert.True(renderer.enabled);
         IEnumerator exit = prop.OnTriggerExit(Player());
         Assert.Equal("Play Take 002 on prop\n", Capture(() => exit.MoveNext()));
